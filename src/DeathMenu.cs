@@ -1,0 +1,10 @@
+using UnityEngine.SceneManagement;
+
+public class DeathMenu : UnityEngine.MonoBehaviour
+{
+    public void ReturnToMainMenu()
+    {
+        // The scene must be named "MainMenu" in the build settings.
+        SceneManager.LoadScene("MainMenu");
+    }
+}

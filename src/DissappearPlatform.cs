@@ -1,0 +1,46 @@
+using System.Collections;
+using UnityEngine;
+
+public class DissappearPlatform : MonoBehaviour
+{
+    private float TimeElapsed;
+    private bool Visible;
+    public float MaxTimeInvisible, MaxTimeVisible;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Visible = true;
+        StartCoroutine(Period());
+    }
+
+    /// <summary>
+    /// Toggles collider and sprite together every MaxTimeVisible seconds; MaxTimeInvisible is never
+    /// read, so both phases last the same.
+    /// </summary>
+    IEnumerator Period()
+    {
+        while (true)
+        {
+            yield return new WaitForSeconds(MaxTimeVisible);
+            // Collider and renderer are flipped as a pair so the platform is solid only while
+            // visible.
+            GetComponent<BoxCollider2D>().enabled = !GetComponent<BoxCollider2D>().enabled;
+            GetComponent<SpriteRenderer>().enabled = !GetComponent<SpriteRenderer>().enabled;
+        }
+    }
+
+    private void SwitchState()
+    {
+        StopCoroutine("Period");
+        StartCoroutine(Period());
+        if (Visible)
+        {
+            StartCoroutine(Period());
+        }
+        if (!Visible)
+        {
+            StartCoroutine(Period());
+        }
+    }
+}

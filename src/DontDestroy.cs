@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DontDestroy : MonoBehaviour
+{
+    private void Awake()
+    {
+        // This object survives scene loads.
+        DontDestroyOnLoad(gameObject);
+    }
+}

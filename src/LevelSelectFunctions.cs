@@ -1,0 +1,10 @@
+using UnityEngine.SceneManagement;
+
+public class LevelSelectFunctions : UnityEngine.MonoBehaviour
+{   
+    public void LoadLevel(string LevelName)
+    {
+        // LevelName must match a scene in the build.
+        SceneManager.LoadScene(LevelName);
+    }
+}
