@@ -15,14 +15,15 @@ public class DissappearPlatform : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggles collider and sprite together every MaxTimeVisible seconds; MaxTimeInvisible is never
-    /// read, so both phases last the same.
+    /// Toggles collider and sprite together, after MaxTimeVisible seconds while shown and
+    /// MaxTimeInvisible seconds while gone.
     /// </summary>
     IEnumerator Period()
     {
         while (true)
         {
-            yield return new WaitForSeconds(MaxTimeVisible);
+            yield return new WaitForSeconds(Visible ? MaxTimeVisible : MaxTimeInvisible);
+            Visible = !Visible;
             // Collider and renderer are flipped as a pair so the platform is solid only while
             // visible.
             GetComponent<BoxCollider2D>().enabled = !GetComponent<BoxCollider2D>().enabled;

@@ -35,14 +35,13 @@ public class MovePlatform : MonoBehaviour
 
     public void ChangeNode()
     {
-        // Past either end: a cyclical path restarts at node 0, otherwise it reverses and steps
-        // back one node.
+        // Past either end: a cyclical path goes round to the other end, otherwise it reverses and
+        // steps back one node.
         if(NextNode + Direction > Nodes.Count - 1 || NextNode + Direction < 0)
         {
             if(Cyclical)
             {
-                // The cyclical path only wraps forward; with Direction -1 it jumps to node 0.
-                NextNode = 0;
+                NextNode = Direction == 1 ? 0 : Nodes.Count - 1;
             }
             else
             {
