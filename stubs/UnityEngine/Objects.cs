@@ -86,7 +86,6 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public T GetComponentInParent<T>() where T : Component => gameObject.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
