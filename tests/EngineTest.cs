@@ -30,7 +30,7 @@ public abstract class EngineTest
         Frames(2);
     }
 
-    // Plays Lvl1: its player starts at (-1, 0), with Spawnpoint; tip at x 2, checkpoint 4, extra life 6, lever 8,
+    // Plays Lvl1: its player starts at the Spawnpoint (-1, 0); tip at x 2, checkpoint 4, extra life 6, lever 8,
     // teleporter 10 (landing 13), spikes 11, exit 15.
     protected static Transform PlayLvl1()
     {
