@@ -50,16 +50,17 @@ public static class GameScenes
         }
         foreach (string skin in new[] { "Default", "Red" })
         {
-            Make<Image>(skin + "Skin", 0, 0).gameObject.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Skins/" + skin);
-            GameObject.Find(skin + "Skin").AddComponent<SelectSkin>();
+            Image button = Make<Image>(skin + "Skin", 0, 0);
+            button.gameObject.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Skins/" + skin);
+            button.gameObject.AddComponent<SelectSkin>();
         }
     }
 
     public static void Level()
     {
         Make<Transform>("Spawnpoint", -1, 0);
-        Make<Transform>("Ground", 0, -1, true).gameObject.tag = "Ground";
-        GameObject.Find("Ground").GetComponent<BoxCollider2D>().size = new Vector2(100, 1);
+        BoxCollider2D ground = Make<BoxCollider2D>("Ground", 0, -1);
+        (ground.gameObject.tag, ground.size) = ("Ground", new Vector2(100, 1));
         Make<ShowMessage>("TipText", 0, 0).gameObject.AddComponent<Text>();
 
         Spawn player = Make<Spawn>("Player", 0, 0, true);
