@@ -22,10 +22,10 @@ public class Fire : MonoBehaviour
         {
             // The first mace appears only after one full FireRate delay.
             yield return new WaitForSeconds(FireRate);
-            GameObject temp = Instantiate(Mace, transform.position, transform.rotation);
-            temp.GetComponent<MaceMove>().SetTarget(Target.position);
+            GameObject mace = Instantiate(Mace, transform.position, transform.rotation);
+            mace.GetComponent<MaceMove>().SetTarget(Target.position);
             // Speed is copied per mace, so changing it later affects only new maces.
-            temp.GetComponent<MaceMove>().Speed = Speed;
+            mace.GetComponent<MaceMove>().Speed = Speed;
         }
     }
 }
