@@ -19,6 +19,6 @@ public class FollowPlayer : MonoBehaviour
     void Update()
     {
         // Follows only on x; y is fixed at 0 and z is Setback.
-        transform.position = new Vector3(Player.transform.position.x, 0, Setback);
+        transform.position = new Vector3(Player.position.x, 0, Setback);
     }
 }
