@@ -73,8 +73,7 @@ public class MovePlatform : MonoBehaviour
         }
         // The line follows node positions as they were in Awake and does not track later moves.
         line.positionCount = Nodes.Count;
-        Vector3[] NodePositions = Nodes.Select(o => o.position).ToArray();
-        line.SetPositions(NodePositions);
+        line.SetPositions(Nodes.Select(o => o.position).ToArray());
         if(Cyclical)
         {
             line.loop = true;

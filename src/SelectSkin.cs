@@ -12,9 +12,8 @@ public class SelectSkin : MonoBehaviour
 
     public void SkinSelected()
     {
-        Sprite s = GetComponent<SpriteRenderer>().sprite;
         // Stores the sprite name; Spawn loads it from Resources/Skins/.
-        PlayerPrefs.SetString("Skin", s.name);
+        PlayerPrefs.SetString("Skin", GetComponent<SpriteRenderer>().sprite.name);
     }
 
 }
