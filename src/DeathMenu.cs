@@ -1,6 +1,7 @@
+using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class DeathMenu : UnityEngine.MonoBehaviour
+public class DeathMenu : MonoBehaviour
 {
     public void ReturnToMainMenu()
     {

@@ -1,6 +1,7 @@
+using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class LevelSelectFunctions : UnityEngine.MonoBehaviour
+public class LevelSelectFunctions : MonoBehaviour
 {   
     public void LoadLevel(string LevelName)
     {
